@@ -1,0 +1,3 @@
+namespace QuaviNia.TaldeTia.SportAnalyse.Localization;
+
+public class SportAnalyseResource;
