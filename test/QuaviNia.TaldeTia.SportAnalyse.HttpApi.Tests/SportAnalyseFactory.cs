@@ -66,6 +66,8 @@ public static class HttpClientExtensions
         await client.CallAsync("GET", $"{url}/{id}", status: HttpStatusCode.NotFound);
     }
 
+    public static string ToJson(this object value) => JsonSerializer.Serialize(value);
+
     public static void AssertFields(object expected, JsonNode actual)
     {
         foreach (var (name, value) in JsonSerializer.SerializeToNode(expected, JsonSerializerOptions.Web).AsObject())
