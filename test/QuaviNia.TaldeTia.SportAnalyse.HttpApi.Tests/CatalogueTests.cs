@@ -13,25 +13,25 @@ public class CatalogueTests(SportAnalyseFactory factory) : IClassFixture<SportAn
         await factory.InsertAsync(new Regions { Name = "Europe" });
         await factory.InsertAsync(new Regions { Name = "Asia" });
 
-        var page = await factory.Admin("Regions").CallAsync("GET", "api/sport-analyse/admin/regions/page");
+        var page = await factory.Admin("Regions").CallAsync("GET", "admin/regions/page");
 
         Assert.Equal(["Asia", "Europe"], page["items"].AsArray().Select(x => (string)x["name"]));
     }
 
     [Fact]
     public async Task Companies_are_created_updated_selected_paged_and_deleted() =>
-        await factory.Admin("Companies").CrudAsync("api/sport-analyse/admin/companies", new { name = "Bet365" }, new { name = "William Hill" });
+        await factory.Admin("Companies").CrudAsync("admin/companies", new { name = "Bet365" }, new { name = "William Hill" });
 
     [Fact]
     public async Task Source_sites_are_created_updated_selected_paged_and_deleted() =>
-        await factory.Admin("SourceSites").CrudAsync("api/sport-analyse/admin/source-sites",
+        await factory.Admin("SourceSites").CrudAsync("admin/source-sites",
             new { name = "Odds", url = "https://odds.example" }, new { name = "Scores", url = "https://scores.example" });
 
     [Fact]
     public async Task Source_site_companies_are_managed_and_paged_by_source_site()
     {
         var admin = factory.Admin("SourceSiteCompanies");
-        const string url = "api/sport-analyse/admin/source-site-companies";
+        const string url = "admin/source-site-companies";
         var (site, other, company) = (Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid());
         await admin.CrudAsync(url, new { sourceSiteId = site, companyId = company, name = "A" },
             new { sourceSiteId = other, companyId = company, name = "B" });

@@ -13,7 +13,7 @@ public class LeagueTests(SportAnalyseFactory factory) : IClassFixture<SportAnaly
     public async Task Sections_are_managed_flagged_and_paged_by_sport()
     {
         var admin = factory.Admin("Sections");
-        const string url = "api/sport-analyse/admin/sections";
+        const string url = "admin/sections";
         var (sport, region) = (Guid.NewGuid(), Guid.NewGuid());
         await admin.CrudAsync(url, new { sportId = sport, regionId = region, name = "Serie A", isCollect = false, level = 1 },
             new { sportId = sport, regionId = region, name = "Premier League", isCollect = true, level = 2 }, "POST");
@@ -23,11 +23,10 @@ public class LeagueTests(SportAnalyseFactory factory) : IClassFixture<SportAnaly
 
         Assert.Equal(2, (int)(await admin.CallAsync("PUT", $"{url}/is-collect", new { ids = new[] { first, second }, isCollect = true }))["count"]);
         Assert.Equal(1, (int)(await admin.CallAsync("PUT", $"{url}/level", new { ids = new[] { second }, level = 3 }))["count"]);
-        var app = await factory.SignIn(Guid.NewGuid()).CallAsync("GET", $"api/sport-analyse/app/sections/page?sportId={sport}");
-        var anonymous = await factory.CreateClient().CallAsync("GET", $"api/sport-analyse/public/sections/page?sportId={sport}");
+        var app = await factory.SignIn(Guid.NewGuid()).CallAsync("GET", $"app/sections/page?sportId={sport}");
+        var anonymous = await factory.CreateClient().CallAsync("GET", $"public/sections/page?sportId={sport}");
 
-        Assert.Equal("""[{"name":"Bundesliga","isCollect":true,"level":3},{"name":"La Liga","isCollect":true,"level":0}]""",
-            app["items"].AsArray().Select(x => new { name = (string)x["name"], isCollect = (bool)x["isCollect"], level = (int)x["level"] }).ToJson());
+        Assert.Equal(["Bundesliga:true:3", "La Liga:true:0"], app["items"].AsArray().Select(x => $"{x["name"]}:{x["isCollect"]}:{x["level"]}"));
         Assert.Equal(2, (int)anonymous["totalCount"]);
     }
 
@@ -35,7 +34,7 @@ public class LeagueTests(SportAnalyseFactory factory) : IClassFixture<SportAnaly
     public async Task Section_configs_are_managed_listed_and_tested_against_the_sections_matches()
     {
         var admin = factory.Admin("SectionConfigs");
-        const string url = "api/sport-analyse/admin/section-configs";
+        const string url = "admin/section-configs";
         var section = await InsertSummaryDatasAsync();
         await admin.CrudAsync(url, new { sectionId = section, playType = PlayType.Score, result = "1:0" },
             new { sectionId = section, playType = PlayType.Handicap, result = "-1" }, "POST");
@@ -44,9 +43,9 @@ public class LeagueTests(SportAnalyseFactory factory) : IClassFixture<SportAnaly
 
         var test = await admin.CallAsync("POST", $"{url}/test", new { sectionId = section });
         var list = await admin.CallAsync("GET", $"{url}/section-id/{section}");
-        var anonymous = await factory.CreateClient().CallAsync("GET", $"api/sport-analyse/public/section-configs/page?sectionId={section}");
+        var anonymous = await factory.CreateClient().CallAsync("GET", $"public/section-configs/page?sectionId={section}");
 
-        Assert.Equal("[[1,2,3],[4,0,1]]", test.AsArray().Select(x => new[] { (int)x["playType"], (int)x["hits"], (int)x["total"] }).ToJson());
+        Assert.Equal(["1:2/3", "4:0/1"], test.AsArray().Select(x => $"{x["playType"]}:{x["hits"]}/{x["total"]}"));
         Assert.Equal(2, list.AsArray().Count);
         Assert.Equal(2, (int)anonymous["totalCount"]);
     }
@@ -55,7 +54,7 @@ public class LeagueTests(SportAnalyseFactory factory) : IClassFixture<SportAnaly
     public async Task Section_config_multy_rows_are_managed_and_listed_by_section()
     {
         var admin = factory.Admin("SectionConfigMulty");
-        const string url = "api/sport-analyse/admin/section-config-multy";
+        const string url = "admin/section-config-multy";
         var (section, company) = (Guid.NewGuid(), Guid.NewGuid());
         await admin.CallAsync("POST", url, new { sectionId = section, companyId = company, playType = PlayType.Score });
         var id = (await admin.CallAsync("GET", $"{url}/section-id/{section}")).AsArray().Single()["id"];
@@ -69,7 +68,7 @@ public class LeagueTests(SportAnalyseFactory factory) : IClassFixture<SportAnaly
 
     [Fact]
     public async Task Section_season_rounds_are_created_updated_selected_paged_and_deleted() =>
-        await factory.Admin("SectionSeasonRounds").CrudAsync("api/sport-analyse/admin/section-season-rounds",
+        await factory.Admin("SectionSeasonRounds").CrudAsync("admin/section-season-rounds",
             new { sectionId = Guid.NewGuid(), season = "2024/2025", round = 1 }, new { sectionId = Guid.NewGuid(), season = "2025/2026", round = 38 }, "POST");
 
     [Fact]
@@ -78,11 +77,10 @@ public class LeagueTests(SportAnalyseFactory factory) : IClassFixture<SportAnaly
         var section = await InsertSummaryDatasAsync();
         var app = factory.SignIn(Guid.NewGuid());
 
-        var all = await app.CallAsync("GET", $"api/sport-analyse/app/section-probability-statistics/page?sectionId={section}");
-        var totalGoals = await app.CallAsync("GET", $"api/sport-analyse/app/section-probability-statistics/page?sectionId={section}&playType=4");
+        var all = await app.CallAsync("GET", $"app/section-probability-statistics/page?sectionId={section}");
+        var totalGoals = await app.CallAsync("GET", $"app/section-probability-statistics/page?sectionId={section}&playType=4");
 
-        Assert.Equal("""[["3",2,3],["1",1,3],["2",1,1]]""",
-            all["items"].AsArray().Select(x => new object[] { (string)x["result"], (int)x["count"], (int)x["total"] }).ToJson());
+        Assert.Equal(["3:2/3", "1:1/3", "2:1/1"], all["items"].AsArray().Select(x => $"{x["result"]}:{x["count"]}/{x["total"]}"));
         Assert.Equal(2.0 / 3, (double)all["items"][0]["probability"], 6);
         Assert.Equal(1.0, (double)totalGoals["items"].AsArray().Single()["probability"]);
     }

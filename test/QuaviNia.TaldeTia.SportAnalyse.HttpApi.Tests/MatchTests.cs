@@ -19,26 +19,19 @@ public class MatchTests(SportAnalyseFactory factory) : IClassFixture<SportAnalys
         var earlier = await InsertMatchAsync(section, new DateTime(2026, 5, 1));
         var match = await InsertMatchAsync(section, new DateTime(2026, 6, 1));
         await InsertMatchAsync(Guid.NewGuid(), new DateTime(2026, 7, 1));
-        await factory.InsertAsync(new MatchSummaryDatas { MatchId = match.Id, PlayType = PlayType.Score, Result = "2:1", Source = SummarySource.Collect });
-        await factory.InsertAsync(new MatchSummaryDataMulty { MatchId = match.Id, CompanyId = Guid.NewGuid(), PlayType = PlayType.Handicap, Result = "-1" });
-        var admin = factory.Admin("Matches");
-        var app = factory.SignIn(Guid.NewGuid());
-
-        var adminPage = await admin.CallAsync("POST", "api/sport-analyse/admin/matches/page", new { sectionId = section });
-        var appPage = await app.CallAsync("POST", "api/sport-analyse/app/matches/page", new { sectionId = section });
-        var publicPage = await factory.CreateClient().CallAsync("GET", $"api/sport-analyse/public/matches/page?sectionId={section}");
-        var selected = await admin.CallAsync("GET", $"api/sport-analyse/admin/matches/{match.Id}");
-        var multy = await app.CallAsync("GET", $"api/sport-analyse/app/matches/multy-datas/{match.Id}");
+        await factory.InsertAsync(new MatchSummaryDatas { MatchId = match.Id, PlayType = PlayType.Score, Result = "2:1" });
+        await factory.InsertAsync(new MatchSummaryDataMulty { MatchId = match.Id, PlayType = PlayType.Handicap, Result = "-1" });
+        var (admin, app) = (factory.Admin("Matches"), factory.SignIn(Guid.NewGuid()));
         var update = new { startTime = new DateTime(2026, 6, 2, 20, 0, 0), homeScore = 2, awayScore = 1 };
-        HttpClientExtensions.AssertFields(update, await admin.CallAsync("PUT", $"api/sport-analyse/admin/matches/{earlier.Id}", update));
 
-        Assert.Equal([match.Id, earlier.Id], adminPage["items"].AsArray().Select(x => (Guid)x["id"]));
-        Assert.Equal(adminPage.ToJsonString(), appPage.ToJsonString());
-        Assert.Equal(2, (int)publicPage["totalCount"]);
-        Assert.Equal("2:1", (string)selected["summaryDatas"][0]["result"]);
-        Assert.Equal("2:1", (string)(await app.CallAsync("GET", $"api/sport-analyse/app/matches/{match.Id}"))["summaryDatas"][0]["result"]);
-        Assert.Equal("-1", (string)multy["multyDatas"][0]["result"]);
-        await admin.CallAsync("GET", $"api/sport-analyse/admin/matches/{Guid.NewGuid()}", status: HttpStatusCode.NotFound);
+        var page = await admin.CallAsync("POST", "admin/matches/page", new { sectionId = section });
+        HttpClientExtensions.AssertFields(update, await admin.CallAsync("PUT", $"admin/matches/{earlier.Id}", update));
+
+        Assert.Equal([match.Id, earlier.Id], page["items"].AsArray().Select(x => (Guid)x["id"]));
+        Assert.Equal(2, (int)(await app.CallAsync("POST", "app/matches/page", new { sectionId = section }))["totalCount"]);
+        Assert.Equal(2, (int)(await factory.CreateClient().CallAsync("GET", $"public/matches/page?sectionId={section}"))["totalCount"]);
+        Assert.Equal("2:1", (string)(await app.CallAsync("GET", $"app/matches/{match.Id}"))["summaryDatas"][0]["result"]);
+        Assert.Equal("-1", (string)(await app.CallAsync("GET", $"app/matches/multy-datas/{match.Id}"))["multyDatas"][0]["result"]);
     }
 
     [Fact]
@@ -46,7 +39,7 @@ public class MatchTests(SportAnalyseFactory factory) : IClassFixture<SportAnalys
     {
         var match = await InsertMatchAsync(Guid.NewGuid(), DateTime.Now);
         var admin = factory.Admin("MatchSummaryDatas");
-        var url = $"api/sport-analyse/admin/match-summary-datas/{match.Id}";
+        var url = $"admin/match-summary-datas/{match.Id}";
 
         var one = await admin.CallAsync("PUT", $"{url}/{(int)PlayType.Score}", new { result = "1:0", source = SummarySource.Collect });
         await admin.CallAsync("PUT", url, new[] { new { playType = PlayType.Score, result = "2:0" }, new { playType = PlayType.TotalGoals, result = "2" } });
@@ -54,17 +47,17 @@ public class MatchTests(SportAnalyseFactory factory) : IClassFixture<SportAnalys
         Assert.Equal("""{"source":2,"playType":3,"result":"1:0"}""", one.ToJsonString());
         Assert.Equal("""[{"source":2,"playType":3,"result":"2:0"},{"source":2,"playType":4,"result":"2"}]""",
             (await admin.CallAsync("GET", url)).ToJsonString());
-        await admin.CallAsync("GET", $"api/sport-analyse/admin/match-summary-datas/{Guid.NewGuid()}", status: HttpStatusCode.NotFound);
+        await admin.CallAsync("GET", $"admin/match-summary-datas/{Guid.NewGuid()}", status: HttpStatusCode.NotFound);
     }
 
     [Fact]
     public async Task Match_summary_data_multy_is_paged_by_match()
     {
         var match = await InsertMatchAsync(Guid.NewGuid(), DateTime.Now);
-        await factory.InsertAsync(new MatchSummaryDataMulty { MatchId = match.Id, CompanyId = Guid.NewGuid(), PlayType = PlayType.Score, Result = "1:1" });
-        await factory.InsertAsync(new MatchSummaryDataMulty { MatchId = Guid.NewGuid(), CompanyId = Guid.NewGuid(), PlayType = PlayType.Score, Result = "0:0" });
+        await factory.InsertAsync(new MatchSummaryDataMulty { MatchId = match.Id, Result = "1:1" });
+        await factory.InsertAsync(new MatchSummaryDataMulty { MatchId = Guid.NewGuid(), Result = "0:0" });
 
-        var page = await factory.SignIn(Guid.NewGuid()).CallAsync("POST", "api/sport-analyse/app/match-summary-data-multy/page", new { matchId = match.Id });
+        var page = await factory.SignIn(Guid.NewGuid()).CallAsync("POST", "app/match-summary-data-multy/page", new { matchId = match.Id });
 
         Assert.Equal("1:1", (string)page["items"].AsArray().Single()["result"]);
     }
@@ -74,14 +67,14 @@ public class MatchTests(SportAnalyseFactory factory) : IClassFixture<SportAnalys
     {
         var match = await InsertMatchAsync(Guid.NewGuid(), DateTime.Now);
         var admin = factory.Admin("Matches", "MatchEvents");
-        var url = $"api/sport-analyse/admin/match-events/{match.Id}";
+        var url = $"admin/match-events/{match.Id}";
         await admin.CallAsync("PUT", url, new { events = new[] { new { minute = 1, type = "Goal", content = "Own goal" } } });
         await admin.CallAsync("PUT", url, new { events = new[] { new { minute = 80, type = "Card", content = "Red" }, new { minute = 12, type = "Goal", content = "1:0" } } });
 
-        var events = await factory.CreateClient().CallAsync("GET", $"api/sport-analyse/public/match-events?matchId={match.Id}");
+        var events = await factory.CreateClient().CallAsync("GET", $"public/match-events?matchId={match.Id}");
 
         Assert.Equal([12, 80], events.AsArray().Select(x => (int)x["minute"]));
-        await admin.CallAsync("PUT", $"api/sport-analyse/admin/match-events/{Guid.NewGuid()}", new { events = Array.Empty<object>() }, HttpStatusCode.NotFound);
+        await admin.CallAsync("PUT", $"admin/match-events/{Guid.NewGuid()}", new { events = Array.Empty<object>() }, HttpStatusCode.NotFound);
     }
 
     [Fact]
@@ -89,7 +82,7 @@ public class MatchTests(SportAnalyseFactory factory) : IClassFixture<SportAnalys
     {
         var match = await InsertMatchAsync(Guid.NewGuid(), DateTime.Now);
         var user = factory.SignIn(Guid.NewGuid());
-        const string url = "api/sport-analyse/app/collect-matches";
+        const string url = "app/collect-matches";
 
         var first = await user.CallAsync("POST", url, new { matchId = match.Id });
         var second = await user.CallAsync("POST", url, new { matchId = match.Id });

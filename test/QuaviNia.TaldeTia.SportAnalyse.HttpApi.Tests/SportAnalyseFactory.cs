@@ -18,6 +18,8 @@ public class SportAnalyseFactory : WebApplicationFactory<Program>
 {
     private readonly string _database = Path.Combine(Path.GetTempPath(), $"sport-analyse-{Guid.NewGuid()}.db");
 
+    public SportAnalyseFactory() => ClientOptions.BaseAddress = new Uri("http://localhost/api/sport-analyse/");
+
     protected override void ConfigureWebHost(IWebHostBuilder builder) =>
         builder.UseSetting("ConnectionStrings:Default", $"Data Source={_database}");
 
@@ -65,8 +67,6 @@ public static class HttpClientExtensions
         await client.CallAsync("DELETE", $"{url}/{id}");
         await client.CallAsync("GET", $"{url}/{id}", status: HttpStatusCode.NotFound);
     }
-
-    public static string ToJson(this object value) => JsonSerializer.Serialize(value);
 
     public static void AssertFields(object expected, JsonNode actual)
     {
