@@ -1,7 +1,6 @@
 // Stand-in for the ABP framework (Volo.Abp) types this project uses, which no registry here serves.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Security.Claims;
 using Microsoft.AspNetCore.Http;
 
@@ -84,25 +83,18 @@ namespace Volo.Abp.Localization
 
     public class LocalizationResourceDictionary : Dictionary<Type, LocalizationResource>
     {
-        public LocalizationResource Add<TResource>(string defaultCultureName)
-        {
-            var resource = new LocalizationResource(defaultCultureName);
-            Add(typeof(TResource), resource);
-            return resource;
-        }
+        public LocalizationResource Add<TResource>(string defaultCultureName) => this[typeof(TResource)] = new LocalizationResource();
 
         public LocalizationResource Get<TResource>() => this[typeof(TResource)];
     }
 
-    public class LocalizationResource(string defaultCultureName)
+    public class LocalizationResource
     {
-        public string DefaultCultureName { get; } = defaultCultureName;
-
         public List<Type> BaseResourceTypes { get; } = new();
 
         public LocalizationResource AddBaseTypes(params Type[] types)
         {
-            BaseResourceTypes.AddRange(types.Except(BaseResourceTypes));
+            BaseResourceTypes.AddRange(types);
             return this;
         }
     }
