@@ -39,10 +39,6 @@ namespace Volo.Abp.Application.Dtos
 
     public class PagedResultDto<T>
     {
-        public PagedResultDto()
-        {
-        }
-
         public PagedResultDto(long totalCount, IReadOnlyList<T> items)
         {
             TotalCount = totalCount;
