@@ -22,13 +22,13 @@ namespace QuaviNia.TaldeTia.SportAnalyse.Sport;
 public class PayAppController : SportAnalyseController
 {
 
-    private readonly QuaviNia.TaldeTia.SportAnalyse.Pay.IPayAppService _payAppService;
+    private readonly IPayAppService _payAppService;
 
     /// <summary>
     /// 构造
     /// </summary>
     /// <param name="payAppService"></param>
-    public PayAppController(QuaviNia.TaldeTia.SportAnalyse.Pay.IPayAppService payAppService)
+    public PayAppController(IPayAppService payAppService)
     {
         _payAppService = payAppService;
     }
@@ -37,8 +37,7 @@ public class PayAppController : SportAnalyseController
     [Route("ten-pay")]
     public async Task<IDictionary<string, string>> CreateTenPayOrder(CreateTenPayOrderRequestDto input)
     {
-        var result = await _payAppService.CreateTenPayOrder(input).ConfigureAwait(false);
-        return result;
+        return await _payAppService.CreateTenPayOrder(input).ConfigureAwait(false);
     }
 
     [HttpPost]
