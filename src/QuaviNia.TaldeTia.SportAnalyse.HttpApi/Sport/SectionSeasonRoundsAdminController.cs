@@ -16,11 +16,11 @@ namespace QuaviNia.TaldeTia.SportAnalyse.Sport
     [Route("api/sport-analyse/admin/section-season-rounds")]
     public class SectionSeasonRoundsAdminController : SportAnalyseController
     {
-        private readonly ISectionSeasonRoundsAdminAppService _sectionsAdminAppService;
+        private readonly ISectionSeasonRoundsAdminAppService _sectionSeasonRoundsAdminAppService;
 
-        public SectionSeasonRoundsAdminController(ISectionSeasonRoundsAdminAppService sectionsAdminAppService)
+        public SectionSeasonRoundsAdminController(ISectionSeasonRoundsAdminAppService sectionSeasonRoundsAdminAppService)
         {
-            _sectionsAdminAppService = sectionsAdminAppService;
+            _sectionSeasonRoundsAdminAppService = sectionSeasonRoundsAdminAppService;
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace QuaviNia.TaldeTia.SportAnalyse.Sport
         [Route("page")]
         public virtual async Task<PagedResultDto<SectionSeasonRoundsPageResponseDto>> GetPageAsync(SectionSeasonRoundsPageRequestDto input)
         {
-            return await _sectionsAdminAppService.GetPageAsync(input);
+            return await _sectionSeasonRoundsAdminAppService.GetPageAsync(input);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace QuaviNia.TaldeTia.SportAnalyse.Sport
         [Authorize("SportAnalyse.Admin.SectionSeasonRounds.Create")]
         public virtual async Task<SectionSeasonRoundsCreateResponseDto> InsertAsync(SectionSeasonRoundsCreateRequestDto input)
         {
-            return await _sectionsAdminAppService.InsertAsync(input);
+            return await _sectionSeasonRoundsAdminAppService.InsertAsync(input);
         }
         /// <summary>
         /// 修改历史赛季
@@ -50,7 +50,7 @@ namespace QuaviNia.TaldeTia.SportAnalyse.Sport
         [Authorize("SportAnalyse.Admin.SectionSeasonRounds.Update")]
         public virtual async Task<SectionSeasonRoundsCreateResponseDto> UpdateAsync(Guid id, SectionSeasonRoundsUpdateRequestDto input)
         {
-            return await _sectionsAdminAppService.UpdateAsync(id, input);
+            return await _sectionSeasonRoundsAdminAppService.UpdateAsync(id, input);
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace QuaviNia.TaldeTia.SportAnalyse.Sport
         [Route("{id}")]
         public virtual async Task<SectionSeasonRoundsDto> SelectAsync(Guid id)
         {
-            return await _sectionsAdminAppService.SelectAsync(id);
+            return await _sectionSeasonRoundsAdminAppService.SelectAsync(id);
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace QuaviNia.TaldeTia.SportAnalyse.Sport
         [Authorize("SportAnalyse.Admin.SectionSeasonRounds.Delete")]
         public virtual async Task DeleteAsync(Guid id)
         {
-            await _sectionsAdminAppService.DeleteAsync(id);
+            await _sectionSeasonRoundsAdminAppService.DeleteAsync(id);
         }
     }
 }
