@@ -28,7 +28,6 @@ namespace QuaviNia.TaldeTia.SportAnalyse.Sport
         }
 
         #endregion
-        #region singleSomething
 
         /// <summary>
         /// 查询一条数据
@@ -81,6 +80,5 @@ namespace QuaviNia.TaldeTia.SportAnalyse.Sport
         {
             await _sourceSitesAdminAppService.DeleteAsync(id).ConfigureAwait(false);
         }
-        #endregion
     }
 }
